@@ -1,0 +1,23 @@
+namespace BLL.Teacher
+{
+    /// <summary>
+    /// CheckCp 的摘要说明
+    /// </summary>
+    public class CheckCp
+    {
+        private static readonly SQLDAL.Teacher.CheckCp dal = new SQLDAL.Teacher.CheckCp();
+        public CheckCp()
+        {
+        }
+        /// <summary>
+        /// 暂时置“真”
+        /// </summary>
+        /// <returns></returns>
+        public bool IsValueOpreate(string SubName, string TeacherID)
+        {
+            return true;
+        }
+
+    }
+
+}
