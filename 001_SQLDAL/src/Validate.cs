@@ -87,10 +87,8 @@ namespace SQLDAL
         /// <returns></returns>
         public bool IsValueReg()
         {
-            // This passes through ExecuteSql and is compared with 1, like the update paths, rather
-            // than reading the selected value.
             string sql = "Select IsValueReg from Contrals where IsValueReg=" + 1 + "" ;
-            if (1 == SqlHelper.ExecuteSql(sql))
+            if (SqlHelper.GetSingle(sql) != null)
                 return true;
             else
                 return false;

@@ -42,7 +42,7 @@ namespace BLL
         /// <returns></returns>
         public bool Del_Student(string StudentID)
         {
-            return true;
+            return new SQLDAL.Admin.Delete().Delete_Student(StudentID);
         }
     }
 }

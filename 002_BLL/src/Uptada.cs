@@ -1,5 +1,4 @@
 using Components.Model;
-using Components.Model.Attribute;
 namespace BLL
 {
     /// <summary>

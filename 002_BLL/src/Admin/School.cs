@@ -26,7 +26,7 @@ namespace BLL.Admin
         /// <returns></returns>
         public IList<Mschool> get_schoolInfo()
         {
-            return dal.schoolInfo;
+            return dal.get_schoolInfo();
         }
     }
 }

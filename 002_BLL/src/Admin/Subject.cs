@@ -36,7 +36,7 @@ namespace BLL.Admin
         /// <returns></returns>
         public DataSet get_Open_SubjectInfo()
         {
-            return dal.Open_SubjectInfo;
+            return dal.get_Open_SubjectInfo();
         }
         /// <summary>
         /// 开设考试科目

@@ -10,12 +10,12 @@ namespace BLL.Teacher
         {
         }
         /// <summary>
-        /// 暂时置“真”
+        /// 教师是否有权操作该科目
         /// </summary>
         /// <returns></returns>
         public bool IsValueOpreate(string SubName, string TeacherID)
         {
-            return true;
+            return SQLDAL.Teacher.CheckCp.IsValueOpreate(SubName, TeacherID);
         }
 
     }

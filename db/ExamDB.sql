@@ -1,0 +1,86 @@
+-- The exam system's database for PostgreSQL 15: tables, the view StudentDetails, the seed rows, and one function
+-- for each stored procedure that the DAL names (parameters named as the DAL's SqlParameters, in their order).
+-- Functions that give "-> int" return one int (read as the procedure's return value); the others return rows.
+-- Strings are text and numbers int; names are unquoted, so they fold to lower case.
+
+CREATE TABLE Admin (ID serial PRIMARY KEY, AdminID text NOT NULL, Pwd text NOT NULL);
+CREATE TABLE Contrals (ID serial PRIMARY KEY, IsAvailable int NOT NULL DEFAULT 0, IsValueReg int NOT NULL DEFAULT 0);
+
+CREATE TABLE School (ID serial PRIMARY KEY, Name text NOT NULL, Status int NOT NULL DEFAULT 1);
+CREATE TABLE Major (ID serial PRIMARY KEY, Name text NOT NULL, SchoolID int NOT NULL, Status int NOT NULL DEFAULT 1);
+CREATE TABLE Class (ID serial PRIMARY KEY, Name text NOT NULL, MajorID int NOT NULL, Status int NOT NULL DEFAULT 1);
+CREATE TABLE Student (ID serial PRIMARY KEY, StudentID text NOT NULL, Pwd text, Name text, Sex text,
+    SchoolID int, MajorID int, ClassID int, RegIP text, Status int NOT NULL DEFAULT 1);
+-- SubjectName: the names of the teacher's subjects, comma-separated.
+CREATE TABLE Teacher (ID serial PRIMARY KEY, TeacherID text NOT NULL, Pwd text, Name text, SubjectName text,
+    Status int NOT NULL DEFAULT 1);
+-- Status: 0 deleted, 1 not open, 2 open for exams.
+CREATE TABLE Subject (SubjectID serial PRIMARY KEY, SubjectName text NOT NULL, ChapterCount int, Explain text,
+    Status int NOT NULL DEFAULT 1);
+-- One row a subject: XEasy/XHard = how many easy/hard questions of type X a paper draws; XEasyScore/XHardScore = the
+-- score of one such question.
+CREATE TABLE HardQuotiety (ID serial PRIMARY KEY, SubjectID int NOT NULL,
+    SelectEasy int NOT NULL DEFAULT 0, SelectEasyScore int NOT NULL DEFAULT 0, SelectHard int NOT NULL DEFAULT 0, SelectHardScore int NOT NULL DEFAULT 0,
+    FillEasy int NOT NULL DEFAULT 0, FillEasyScore int NOT NULL DEFAULT 0, FillHard int NOT NULL DEFAULT 0, FillHardScore int NOT NULL DEFAULT 0,
+    JudgeEasy int NOT NULL DEFAULT 0, JudgeEasyScore int NOT NULL DEFAULT 0, JudgeHard int NOT NULL DEFAULT 0, JudgeHardScore int NOT NULL DEFAULT 0,
+    JiandaEasy int NOT NULL DEFAULT 0, JiandaEasyScore int NOT NULL DEFAULT 0, JiandaHard int NOT NULL DEFAULT 0, JiandaHardScore int NOT NULL DEFAULT 0,
+    AnswerEasy int NOT NULL DEFAULT 0, AnswerEasyScore int NOT NULL DEFAULT 0, AnswerHard int NOT NULL DEFAULT 0, AnswerHardScore int NOT NULL DEFAULT 0,
+    OperateTeacherID text);
+
+-- The question bank, one table a type (type numbers: 0 Select, 1 Judge, 2 Fill, 3 Jianda, 4 Answer).
+-- DifficultLevel: 1 easy, 2 hard.
+CREATE TABLE TopicSelect (ID serial PRIMARY KEY, Texts text, Keys text, SubjectID int, DifficultLevel int, SelectType text, TeacherID text);
+CREATE TABLE TopicJudge (ID serial PRIMARY KEY, Texts text, Keys text, SubjectID int, DifficultLevel int, TeacherID text);
+CREATE TABLE TopicFill (ID serial PRIMARY KEY, Texts text, Keys text, SubjectID int, DifficultLevel int, TeacherID text);
+CREATE TABLE TopicJianda (ID serial PRIMARY KEY, Texts text, Keys text, SubjectID int, DifficultLevel int, TeacherID text);
+CREATE TABLE TopicAnswer (ID serial PRIMARY KEY, Texts text, Keys text, SubjectID int, DifficultLevel int, TeacherID text);
+
+-- A student's paper, one table a type. TopicID: the bank row. IsMakeSure: 0 not marked, 1 marked, 2 confirmed.
+CREATE TABLE PaperSelect (ID serial PRIMARY KEY, StudentID text, SubjectID int, TopicID int, UserAnswer text,
+    GetScore int NOT NULL DEFAULT 0, IsMakeSure int NOT NULL DEFAULT 0);
+CREATE TABLE PaperJudge (ID serial PRIMARY KEY, StudentID text, SubjectID int, TopicID int, UserAnswer text,
+    GetScore int NOT NULL DEFAULT 0, IsMakeSure int NOT NULL DEFAULT 0);
+CREATE TABLE PaperFill (ID serial PRIMARY KEY, StudentID text, SubjectID int, TopicID int, UserAnswer text,
+    GetScore int NOT NULL DEFAULT 0, IsMakeSure int NOT NULL DEFAULT 0);
+CREATE TABLE PaperJianda (ID serial PRIMARY KEY, StudentID text, SubjectID int, TopicID int, UserAnswer text,
+    GetScore int NOT NULL DEFAULT 0, IsMakeSure int NOT NULL DEFAULT 0);
+CREATE TABLE PaperAnswer (ID serial PRIMARY KEY, StudentID text, SubjectID int, TopicID int, UserAnswer text,
+    GetScore int NOT NULL DEFAULT 0, IsMakeSure int NOT NULL DEFAULT 0);
+
+-- IsSub: 0 not handed in, 1 handed in.
+CREATE TABLE FinalScore (ID serial PRIMARY KEY, StudentID text NOT NULL, SubjectID int NOT NULL,
+    SelectScore int NOT NULL DEFAULT 0, JudgeScore int NOT NULL DEFAULT 0, FillScore int NOT NULL DEFAULT 0,
+    JiandaScore int NOT NULL DEFAULT 0, AnswerScore int NOT NULL DEFAULT 0, TotalScore int NOT NULL DEFAULT 0,
+    IsSub int NOT NULL DEFAULT 0);
+
+-- Messages from students; Stacts 1 = new.
+CREATE TABLE Question (ID serial PRIMARY KEY, StudentID text, SubjectID int, Texts text, Stacts int NOT NULL DEFAULT 1);
+
+CREATE VIEW StudentDetails AS
+SELECT s.ID, s.StudentID, s.Name, s.Sex, s.SchoolID, s.MajorID, s.ClassID,
+    coalesce(sc.Name, '') AS School, coalesce(m.Name, '') AS Major, coalesce(c.Name, '') AS Class
+FROM Student s
+LEFT JOIN School sc ON sc.ID = s.SchoolID
+LEFT JOIN Major m ON m.ID = s.MajorID
+LEFT JOIN Class c ON c.ID = s.ClassID
+WHERE s.Status <> 0;
+
+INSERT INTO Admin (AdminID, Pwd) VALUES ('admin', 'admin');
+INSERT INTO Contrals (IsAvailable, IsValueReg) VALUES (0, 0);
+
+-- Accounts and switches
+
+CREATE FUNCTION Admin_Login(AdminID text, Pwd text) RETURNS int LANGUAGE sql AS $$
+    SELECT (EXISTS (SELECT 1 FROM Admin WHERE AdminID = $1 AND Pwd = $2))::int
+$$;
+
+-- Organisation, teachers, subjects
+
+CREATE FUNCTION Admin_Add_Subject(SubjectName text, ChapterCount int, Explain text) RETURNS int LANGUAGE sql AS $$
+    WITH s AS (
+        INSERT INTO Subject (SubjectName, ChapterCount, Explain)
+        SELECT $1, $2, $3 WHERE NOT EXISTS (SELECT 1 FROM Subject WHERE SubjectName = $1 AND Status <> 0)
+        RETURNING SubjectID
+    ), h AS (INSERT INTO HardQuotiety (SubjectID) SELECT SubjectID FROM s)
+    SELECT count(*)::int FROM s
+$$;
