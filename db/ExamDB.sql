@@ -74,6 +74,55 @@ CREATE FUNCTION Admin_Login(AdminID text, Pwd text) RETURNS int LANGUAGE sql AS 
     SELECT (EXISTS (SELECT 1 FROM Admin WHERE AdminID = $1 AND Pwd = $2))::int
 $$;
 
+CREATE FUNCTION Teacher_Login(TeacherID text, Pwd text) RETURNS int LANGUAGE sql AS $$
+    SELECT (EXISTS (SELECT 1 FROM Teacher WHERE TeacherID = $1 AND Pwd = $2 AND Status = 1))::int
+$$;
+
+CREATE FUNCTION Student_Login(StudentID text, Pwd text) RETURNS int LANGUAGE sql AS $$
+    SELECT (EXISTS (SELECT 1 FROM Student WHERE StudentID = $1 AND Pwd = $2 AND Status = 1))::int
+$$;
+
+CREATE FUNCTION Teacher_Reset_Pwd(TeacherID text, Pwd text) RETURNS int LANGUAGE sql AS $$
+    WITH u AS (UPDATE Teacher SET Pwd = $2 WHERE TeacherID = $1 RETURNING 1) SELECT count(*)::int FROM u
+$$;
+
+CREATE FUNCTION Admin_Reset_Stu_pwd(StudentID text, Pwd text) RETURNS int LANGUAGE sql AS $$
+    WITH u AS (UPDATE Student SET Pwd = $2 WHERE StudentID = $1 AND Status = 1 RETURNING 1) SELECT count(*)::int FROM u
+$$;
+
+CREATE FUNCTION Admin_Reset_Stu_All_pwd(Pwd text) RETURNS int LANGUAGE sql AS $$
+    WITH u AS (UPDATE Student SET Pwd = $1 WHERE Status = 1 RETURNING 1) SELECT count(*)::int FROM u
+$$;
+
+CREATE FUNCTION Insert_NewsStudent(StudentID text, Pwd text, StudentName text, Sex text, SchoolID int, MajorID int,
+    ClassID int) RETURNS int LANGUAGE sql AS $$
+    WITH i AS (
+        INSERT INTO Student (StudentID, Pwd, Name, Sex, SchoolID, MajorID, ClassID)
+        SELECT $1, $2, $3, $4, $5, $6, $7 WHERE NOT EXISTS (SELECT 1 FROM Student WHERE StudentID = $1 AND Status = 1)
+        RETURNING 1
+    ) SELECT count(*)::int FROM i
+$$;
+
+CREATE FUNCTION Get_St_Info(StudentID text) RETURNS SETOF StudentDetails LANGUAGE sql AS $$
+    SELECT * FROM StudentDetails WHERE StudentID = $1
+$$;
+
+-- 1 when no other student holds the IP, and the student's own RegIP is empty or the IP.
+CREATE FUNCTION IsValueReLogin(StudentID text, IP text) RETURNS int LANGUAGE sql AS $$
+    SELECT (NOT EXISTS (SELECT 1 FROM Student WHERE RegIP = $2 AND StudentID <> $1 AND Status = 1)
+        AND EXISTS (SELECT 1 FROM Student WHERE StudentID = $1 AND Status = 1 AND coalesce(RegIP, '') IN ('', $2)))::int
+$$;
+
+-- The exam system's switch; the subject is not used.
+CREATE FUNCTION IsValueExam(SubjectID int) RETURNS int LANGUAGE sql AS $$
+    SELECT (EXISTS (SELECT 1 FROM Contrals WHERE IsAvailable = 1))::int
+$$;
+
+CREATE FUNCTION Up_Up_Question(StudentID text, SubjectID int, Texts text) RETURNS int LANGUAGE sql AS $$
+    INSERT INTO Question (StudentID, SubjectID, Texts, Stacts) VALUES ($1, $2, $3, 1);
+    SELECT 1
+$$;
+
 -- Organisation, teachers, subjects
 
 CREATE FUNCTION Admin_Add_Subject(SubjectName text, ChapterCount int, Explain text) RETURNS int LANGUAGE sql AS $$
@@ -83,4 +132,74 @@ CREATE FUNCTION Admin_Add_Subject(SubjectName text, ChapterCount int, Explain te
         RETURNING SubjectID
     ), h AS (INSERT INTO HardQuotiety (SubjectID) SELECT SubjectID FROM s)
     SELECT count(*)::int FROM s
+$$;
+
+CREATE FUNCTION GET_School_Info() RETURNS TABLE (ID int, Name text) LANGUAGE sql AS $$
+    SELECT ID, Name FROM School WHERE Status <> 0 ORDER BY ID
+$$;
+
+CREATE FUNCTION Admin_Get_MajorInfo(SchoolID int) RETURNS SETOF Major LANGUAGE sql AS $$
+    SELECT * FROM Major WHERE SchoolID = $1 AND Status <> 0 ORDER BY ID
+$$;
+
+CREATE FUNCTION Admin_Add_Major(MajorName text, SchoolID int) RETURNS int LANGUAGE sql AS $$
+    WITH i AS (
+        INSERT INTO Major (Name, SchoolID)
+        SELECT $1, $2 WHERE NOT EXISTS (SELECT 1 FROM Major WHERE Name = $1 AND SchoolID = $2 AND Status <> 0)
+        RETURNING 1
+    ) SELECT count(*)::int FROM i
+$$;
+
+CREATE FUNCTION Admin_Get_ClassInfo(MajorID int) RETURNS SETOF Class LANGUAGE sql AS $$
+    SELECT * FROM Class WHERE MajorID = $1 AND Status <> 0 ORDER BY ID
+$$;
+
+CREATE FUNCTION Admin_Add_Class(ClassName text, MajorID int) RETURNS int LANGUAGE sql AS $$
+    WITH i AS (
+        INSERT INTO Class (Name, MajorID)
+        SELECT $1, $2 WHERE NOT EXISTS (SELECT 1 FROM Class WHERE Name = $1 AND MajorID = $2 AND Status <> 0)
+        RETURNING 1
+    ) SELECT count(*)::int FROM i
+$$;
+
+CREATE FUNCTION Admin_Add_Teacher(TeacherID text, Pwd text, Name text, SubjectName text) RETURNS int LANGUAGE sql AS $$
+    WITH i AS (
+        INSERT INTO Teacher (TeacherID, Pwd, Name, SubjectName)
+        SELECT $1, $2, $3, $4 WHERE NOT EXISTS (SELECT 1 FROM Teacher WHERE TeacherID = $1 AND Status = 1)
+        RETURNING 1
+    ) SELECT count(*)::int FROM i
+$$;
+
+CREATE FUNCTION Admin_Del_Teacher(TeacherID text) RETURNS int LANGUAGE sql AS $$
+    WITH d AS (DELETE FROM Teacher WHERE TeacherID = $1 RETURNING 1) SELECT count(*)::int FROM d
+$$;
+
+-- Statistics
+
+-- Sqlstr selects the IDs of StudentDetails that the filters keep; rows PageStar to PageEnd (from 1) of them, by ID.
+CREATE FUNCTION Admin_Get_StudentInfo(SchoolID int, MajorID int, ClassID int, Lschool int, Lmajor int, Lclass int,
+    PageStar int, PageEnd int, Sqlstr text) RETURNS SETOF StudentDetails LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY EXECUTE format('SELECT * FROM StudentDetails WHERE ID IN (%s) ORDER BY ID OFFSET $1 LIMIT $2', Sqlstr)
+        USING PageStar - 1, PageEnd - PageStar + 1;
+END
+$$;
+
+CREATE FUNCTION Out_Class_Score_Statistics(SchoolID int, MajorID int, ClassID int, SubjectID int)
+    RETURNS TABLE (StudentID text, Name text, SelectScore int, JudgeScore int, FillScore int, JiandaScore int,
+        AnswerScore int, TotalScore int, School text, Major text, Class text, SubjectName text) LANGUAGE sql AS $$
+    SELECT d.StudentID, d.Name, f.SelectScore, f.JudgeScore, f.FillScore, f.JiandaScore, f.AnswerScore, f.TotalScore,
+        d.School, d.Major, d.Class, s.SubjectName
+    FROM StudentDetails d
+    JOIN FinalScore f ON f.StudentID = d.StudentID
+    JOIN Subject s ON s.SubjectID = f.SubjectID
+    WHERE d.SchoolID = $1 AND d.MajorID = $2 AND d.ClassID = $3 AND f.SubjectID = $4
+    ORDER BY d.StudentID
+$$;
+
+CREATE FUNCTION Class_Score_Statistics(SchoolID int, MajorID int, ClassID int, SubjectID int)
+    RETURNS TABLE (StudentID text, Name text, SelectScore int, JudgeScore int, FillScore int, JiandaScore int,
+        AnswerScore int, TotalScore int) LANGUAGE sql AS $$
+    SELECT StudentID, Name, SelectScore, JudgeScore, FillScore, JiandaScore, AnswerScore, TotalScore
+    FROM Out_Class_Score_Statistics($1, $2, $3, $4)
 $$;
