@@ -203,3 +203,249 @@ CREATE FUNCTION Class_Score_Statistics(SchoolID int, MajorID int, ClassID int, S
     SELECT StudentID, Name, SelectScore, JudgeScore, FillScore, JiandaScore, AnswerScore, TotalScore
     FROM Out_Class_Score_Statistics($1, $2, $3, $4)
 $$;
+
+-- Question bank (teachers)
+
+-- The name of a type number: 0 Select, 1 Judge, 2 Fill, 3 Jianda, 4 Answer.
+CREATE FUNCTION Topic_Type(TypeID int) RETURNS text LANGUAGE sql IMMUTABLE AS $$
+    SELECT (ARRAY['Select', 'Judge', 'Fill', 'Jianda', 'Answer'])[$1 + 1]
+$$;
+
+-- Topic_Add, Topic_Del and Topic_Update do the work for the bank table Topic<T> of type name T.
+CREATE FUNCTION Topic_Add(T text, Texts text, Keys text, SubjectID int, DifficultLevel int, TeacherID text)
+    RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    EXECUTE format('INSERT INTO %I (Texts, Keys, SubjectID, DifficultLevel, TeacherID) VALUES ($1, $2, $3, $4, $5)',
+        'topic' || lower(T)) USING $2, $3, $4, $5, $6;
+    RETURN 1;
+END
+$$;
+
+CREATE FUNCTION Topic_Del(T text, ID int) RETURNS int LANGUAGE plpgsql AS $$
+DECLARE n int;
+BEGIN
+    EXECUTE format('DELETE FROM %I WHERE ID = $1', 'topic' || lower(T)) USING $2;
+    GET DIAGNOSTICS n = ROW_COUNT;
+    RETURN n;
+END
+$$;
+
+CREATE FUNCTION Topic_Update(T text, ID int, Texts text, Keys text, DifficultLevel int) RETURNS int LANGUAGE plpgsql AS $$
+DECLARE n int;
+BEGIN
+    EXECUTE format('UPDATE %I SET Texts = $2, Keys = $3, DifficultLevel = $4 WHERE ID = $1', 'topic' || lower(T))
+        USING $2, $3, $4, $5;
+    GET DIAGNOSTICS n = ROW_COUNT;
+    RETURN n;
+END
+$$;
+
+CREATE FUNCTION Teacher_Add_Select(Texts text, Keys text, SubjectID int, DifficultLevel int, SelectType text,
+    TeacherID text) RETURNS int LANGUAGE sql AS $$
+    INSERT INTO TopicSelect (Texts, Keys, SubjectID, DifficultLevel, SelectType, TeacherID) VALUES ($1, $2, $3, $4, $5, $6);
+    SELECT 1
+$$;
+
+CREATE FUNCTION Teacher_Update_Select(ID int, Texts text, Keys text, DifficultLevel int, SelectType text)
+    RETURNS int LANGUAGE sql AS $$
+    WITH u AS (
+        UPDATE TopicSelect SET Texts = $2, Keys = $3, DifficultLevel = $4, SelectType = $5 WHERE ID = $1 RETURNING 1
+    ) SELECT count(*)::int FROM u
+$$;
+
+CREATE FUNCTION Teacher_Update_Topic(ID int, Texts text, Keys text, DifficultLevel int, TypeID int)
+    RETURNS int LANGUAGE sql AS $$
+    SELECT Topic_Update(Topic_Type($5), $1, $2, $3, $4)
+$$;
+
+-- The teacher's questions of one type ('Select', 'Judge', ...) for a subject.
+CREATE FUNCTION Teacher_Get_Topic(TeacherID text, SubjectID int, TopicType text) RETURNS SETOF TopicJudge
+    LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY EXECUTE format('SELECT ID, Texts, Keys, SubjectID, DifficultLevel, TeacherID FROM %I
+        WHERE TeacherID = $1 AND SubjectID = $2 ORDER BY ID', 'topic' || lower(TopicType)) USING $1, $2;
+END
+$$;
+
+-- Papers (students)
+
+CREATE FUNCTION Get_HardQuotiety(SubjectID int) RETURNS SETOF HardQuotiety LANGUAGE sql AS $$
+    SELECT * FROM HardQuotiety WHERE SubjectID = $1
+$$;
+
+-- Runs the caller's statement that fills the Paper tables.
+CREATE FUNCTION Insert_random_Topic(StrSql text) RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    EXECUTE StrSql;
+    RETURN 1;
+END
+$$;
+
+-- Removes a drawn paper (its five Paper tables and its FinalScore row) before a redraw.
+CREATE FUNCTION Student_Del_Topic(StudentID text, SubjectID int) RETURNS int LANGUAGE plpgsql AS $$
+DECLARE t text; n int; total int := 0;
+BEGIN
+    FOREACH t IN ARRAY ARRAY['PaperSelect', 'PaperJudge', 'PaperFill', 'PaperJianda', 'PaperAnswer', 'FinalScore'] LOOP
+        EXECUTE format('DELETE FROM %s WHERE StudentID = $1 AND SubjectID = $2', t) USING $1, $2;
+        GET DIAGNOSTICS n = ROW_COUNT;
+        total := total + n;
+    END LOOP;
+    RETURN total;
+END
+$$;
+
+CREATE FUNCTION Is_HaveoutTopic(StudentID text, SubjectID int) RETURNS int LANGUAGE sql AS $$
+    SELECT (EXISTS (SELECT 1 FROM FinalScore WHERE StudentID = $1 AND SubjectID = $2))::int
+$$;
+
+-- Paper_Rows and Paper_Up do the work for the paper table Paper<T> of type name T.
+CREATE FUNCTION Paper_Rows(T text, StudentID text, SubjectID int)
+    RETURNS TABLE (ID int, TopicID int, Texts text, UserAnswer text) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY EXECUTE format('SELECT p.ID, p.TopicID, t.Texts, p.UserAnswer FROM %I p JOIN %I t ON t.ID = p.TopicID
+        WHERE p.StudentID = $1 AND p.SubjectID = $2 ORDER BY p.ID', 'paper' || lower(T), 'topic' || lower(T)) USING $2, $3;
+END
+$$;
+
+CREATE FUNCTION Paper_Up(T text, StudentID text, SubjectID int, TopicID int, UserAnswer text) RETURNS int
+    LANGUAGE plpgsql AS $$
+DECLARE n int;
+BEGIN
+    EXECUTE format('UPDATE %I SET UserAnswer = $4 WHERE StudentID = $1 AND SubjectID = $2 AND TopicID = $3',
+        'paper' || lower(T)) USING $2, $3, $4, $5;
+    GET DIAGNOSTICS n = ROW_COUNT;
+    RETURN n;
+END
+$$;
+
+-- The procedures named for each question type T call the functions above:
+-- Teacher_Add_T, Teacher_Update_T (T other than Select; Select has its own), Teacher_Del_T,
+-- Student_Get_TID (ID, TID), Student_Get_T (ID, Texts), Student_Edit_T (ID, TopicID, Texts, UserAnswer), Student_Up_T.
+DO $$
+DECLARE t text;
+BEGIN
+    FOREACH t IN ARRAY ARRAY['Select', 'Judge', 'Fill', 'Jianda', 'Answer'] LOOP
+        IF t <> 'Select' THEN
+            EXECUTE format('CREATE FUNCTION Teacher_Add_%s(Texts text, Keys text, SubjectID int, DifficultLevel int,
+                TeacherID text) RETURNS int LANGUAGE sql AS %L', t, format('SELECT Topic_Add(%L, $1, $2, $3, $4, $5)', t));
+            EXECUTE format('CREATE FUNCTION Teacher_Update_%s(ID int, Texts text, Keys text, DifficultLevel int)
+                RETURNS int LANGUAGE sql AS %L', t, format('SELECT Topic_Update(%L, $1, $2, $3, $4)', t));
+        END IF;
+        EXECUTE format('CREATE FUNCTION Teacher_Del_%s(ID int) RETURNS int LANGUAGE sql AS %L',
+            t, format('SELECT Topic_Del(%L, $1)', t));
+        EXECUTE format('CREATE FUNCTION Student_Get_%sID(StudentID text, SubjectID int)
+            RETURNS TABLE (ID int, TID int) LANGUAGE sql AS %L', t, format('SELECT ID, TopicID FROM Paper_Rows(%L, $1, $2)', t));
+        EXECUTE format('CREATE FUNCTION Student_Get_%s(StudentID text, SubjectID int)
+            RETURNS TABLE (ID int, Texts text) LANGUAGE sql AS %L', t, format('SELECT ID, Texts FROM Paper_Rows(%L, $1, $2)', t));
+        EXECUTE format('CREATE FUNCTION Student_Edit_%s(StudentID text, SubjectID int)
+            RETURNS TABLE (ID int, TopicID int, Texts text, UserAnswer text) LANGUAGE sql AS %L',
+            t, format('SELECT * FROM Paper_Rows(%L, $1, $2)', t));
+        EXECUTE format('CREATE FUNCTION Student_Up_%s(StudentID text, SubjectID int, TopicID int, UserAnswer text)
+            RETURNS int LANGUAGE sql AS %L', t, format('SELECT Paper_Up(%L, $1, $2, $3, $4)', t));
+    END LOOP;
+END
+$$;
+
+-- Marks the paper's select and judge questions: the HardQuotiety score of the question's difficulty when the answer
+-- equals the key (trimmed, case ignored), else 0; both confirmed (IsMakeSure 2).
+CREATE FUNCTION Paper_Mark(StudentID text, SubjectID int) RETURNS void LANGUAGE sql AS $$
+    UPDATE PaperSelect p SET IsMakeSure = 2, GetScore = CASE WHEN lower(trim(p.UserAnswer)) = lower(trim(t.Keys))
+        THEN CASE t.DifficultLevel WHEN 1 THEN h.SelectEasyScore ELSE h.SelectHardScore END ELSE 0 END
+    FROM TopicSelect t, HardQuotiety h
+    WHERE t.ID = p.TopicID AND h.SubjectID = p.SubjectID AND p.StudentID = $1 AND p.SubjectID = $2;
+    UPDATE PaperJudge p SET IsMakeSure = 2, GetScore = CASE WHEN lower(trim(p.UserAnswer)) = lower(trim(t.Keys))
+        THEN CASE t.DifficultLevel WHEN 1 THEN h.JudgeEasyScore ELSE h.JudgeHardScore END ELSE 0 END
+    FROM TopicJudge t, HardQuotiety h
+    WHERE t.ID = p.TopicID AND h.SubjectID = p.SubjectID AND p.StudentID = $1 AND p.SubjectID = $2;
+$$;
+
+-- Writes the paper's five sums of GetScore and their total into its FinalScore row, and marks it handed in.
+CREATE FUNCTION Paper_Sum(StudentID text, SubjectID int) RETURNS void LANGUAGE sql AS $$
+    UPDATE FinalScore SET IsSub = 1,
+        SelectScore = (SELECT coalesce(sum(GetScore), 0) FROM PaperSelect WHERE StudentID = $1 AND SubjectID = $2),
+        JudgeScore = (SELECT coalesce(sum(GetScore), 0) FROM PaperJudge WHERE StudentID = $1 AND SubjectID = $2),
+        FillScore = (SELECT coalesce(sum(GetScore), 0) FROM PaperFill WHERE StudentID = $1 AND SubjectID = $2),
+        JiandaScore = (SELECT coalesce(sum(GetScore), 0) FROM PaperJianda WHERE StudentID = $1 AND SubjectID = $2),
+        AnswerScore = (SELECT coalesce(sum(GetScore), 0) FROM PaperAnswer WHERE StudentID = $1 AND SubjectID = $2)
+    WHERE StudentID = $1 AND SubjectID = $2;
+    UPDATE FinalScore SET TotalScore = SelectScore + JudgeScore + FillScore + JiandaScore + AnswerScore
+    WHERE StudentID = $1 AND SubjectID = $2;
+$$;
+
+-- Hands the paper in; 0 when it was never drawn.
+CREATE FUNCTION Student_Sub_All(StudentID text, SubjectID int) RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM FinalScore f WHERE f.StudentID = $1 AND f.SubjectID = $2) THEN
+        RETURN 0;
+    END IF;
+    PERFORM Paper_Mark($1, $2);
+    PERFORM Paper_Sum($1, $2);
+    RETURN 1;
+END
+$$;
+
+CREATE FUNCTION Student_Check_FinalScore(StudentID text, SubjectID int) RETURNS SETOF FinalScore LANGUAGE sql AS $$
+    SELECT * FROM FinalScore WHERE StudentID = $1 AND SubjectID = $2
+$$;
+
+-- Marking (teachers)
+
+-- The subject's answers of one type (0-4) in the state IsMakeSure, with the questions and their keys.
+CREATE FUNCTION Paper_ForScore(SubjectID int, TopicType int, IsMakeSure int)
+    RETURNS TABLE (ID int, StudentID text, TopicID int, Texts text, Keys text, UserAnswer text, GetScore int)
+    LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY EXECUTE format('SELECT p.ID, p.StudentID, p.TopicID, t.Texts, t.Keys, p.UserAnswer, p.GetScore
+        FROM %I p JOIN %I t ON t.ID = p.TopicID WHERE p.SubjectID = $1 AND p.IsMakeSure = $2 ORDER BY p.ID',
+        'paper' || lower(Topic_Type($2)), 'topic' || lower(Topic_Type($2))) USING $1, $3;
+END
+$$;
+
+CREATE FUNCTION Teacher_Get_ForSetScore(SubjectID int, TopicType int)
+    RETURNS TABLE (ID int, StudentID text, TopicID int, Texts text, Keys text, UserAnswer text, GetScore int)
+    LANGUAGE sql AS $$
+    SELECT * FROM Paper_ForScore($1, $2, 0)
+$$;
+
+CREATE FUNCTION Teacher_Get_ForCheckScore(SubjectID int, TopicType int)
+    RETURNS TABLE (ID int, StudentID text, TopicID int, Texts text, Keys text, UserAnswer text, GetScore int)
+    LANGUAGE sql AS $$
+    SELECT * FROM Paper_ForScore($1, $2, 1)
+$$;
+
+-- Sets a mark (IsMakeSure 1) on one answer of the paper table of Type (0-4).
+CREATE FUNCTION Teacher_Set_ScoreForTopic(ID int, GetScore int, Type int) RETURNS int LANGUAGE plpgsql AS $$
+DECLARE n int;
+BEGIN
+    EXECUTE format('UPDATE %I SET GetScore = $2, IsMakeSure = 1 WHERE ID = $1', 'paper' || lower(Topic_Type($3)))
+        USING $1, $2;
+    GET DIAGNOSTICS n = ROW_COUNT;
+    RETURN n;
+END
+$$;
+
+-- Returns one answer to the unmarked ones (IsMakeSure 0).
+CREATE FUNCTION Teacher_return_SetScore(ID int, Type int) RETURNS int LANGUAGE plpgsql AS $$
+DECLARE n int;
+BEGIN
+    EXECUTE format('UPDATE %I SET IsMakeSure = 0 WHERE ID = $1', 'paper' || lower(Topic_Type($2))) USING $1;
+    GET DIAGNOSTICS n = ROW_COUNT;
+    RETURN n;
+END
+$$;
+
+-- Settles every paper of the subject: hands in those not handed in, and writes the sums of all again (so that
+-- confirmed marks count). Returns the number of FinalScore rows written.
+CREATE FUNCTION Teacher_Deal_Lest(SubjectID int) RETURNS int LANGUAGE plpgsql AS $$
+DECLARE r record; n int := 0;
+BEGIN
+    FOR r IN SELECT f.StudentID, f.IsSub FROM FinalScore f WHERE f.SubjectID = $1 LOOP
+        IF r.IsSub = 0 THEN
+            PERFORM Paper_Mark(r.StudentID, $1);
+        END IF;
+        PERFORM Paper_Sum(r.StudentID, $1);
+        n := n + 1;
+    END LOOP;
+    RETURN n;
+END
+$$;
