@@ -63,9 +63,11 @@ namespace Tests
             int one = Data.IdOf(bank.Get_InfoBy_SubjectID(subject, "Topic" + name), "ID", "Texts", "one");
 
             SQLDAL.Teacher.FillJiandaAnswer dal = new SQLDAL.Teacher.FillJiandaAnswer();
-            Assert.True(dal.Update_Topic(new Mselect { ID = one, Texts = "one, changed", Keys = "B", DifficultLevel = 2 }, "Teacher_Update_" + name));
+            string key = "a key of more than twenty characters";
+            Assert.True(dal.Update_Topic(new Mselect { ID = one, Texts = "one, changed", Keys = key, DifficultLevel = 2 }, "Teacher_Update_" + name));
             Assert.False(dal.Update_Topic(new Mselect { ID = -1, Texts = "none", Keys = "B", DifficultLevel = 2 }, "Teacher_Update_" + name));
             Assert.Equal(new[] { "one, changed", "two" }, Texts(bank.Get_InfoBy_SubjectID(subject, "Topic" + name)));
+            Assert.Equal(key, bank.Get_InfoBy_SubjectID(subject, "Topic" + name).Tables[0].Select("ID=" + one)[0]["Keys"]);
 
             Assert.True(bank.Del_One_Topic(one, "Teacher_Del_" + name));
             Assert.False(bank.Del_One_Topic(one, "Teacher_Del_" + name));

@@ -58,7 +58,8 @@ namespace System.Data.SqlClient
                 if (p.Direction == ParameterDirection.ReturnValue)
                     continue;
                 string name = p.ParameterName.Trim().TrimStart('@');
-                cmd.Parameters.AddWithValue(name, p.Value ?? DBNull.Value);
+                object value = p.Value is string text && p.Size > 0 && text.Length > p.Size ? text.Substring(0, p.Size) : p.Value;
+                cmd.Parameters.AddWithValue(name, value ?? DBNull.Value);
                 args.Add(name + " => @" + name);
             }
             if (CommandType == CommandType.StoredProcedure)

@@ -94,7 +94,7 @@ namespace SQLDAL.Teacher
             SqlParameter[] pm = new SqlParameter[] { 
             new SqlParameter("@ID",SqlDbType.Int,8),
             new SqlParameter("@Texts",SqlDbType.VarChar,2000),
-            new SqlParameter("@Keys",SqlDbType.VarChar,20),
+            new SqlParameter("@Keys",SqlDbType.VarChar,400),
             new SqlParameter("@DifficultLevel ",SqlDbType.Int)
             };
             pm[0].Value = sel.ID;
