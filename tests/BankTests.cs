@@ -93,6 +93,7 @@ namespace Tests
             int second = Data.IdOf(op.Get_InfoBy_SubjectID(teacher, subject, 2), "ID", "Texts", "second of 2");
             Mselect question = op.get_Info_ByID(first, 2);
             Assert.Equal(new[] { "first of 2", "A" }, new[] { question.Texts, question.Keys });
+            Data.BeyondPool(() => op.get_Info_ByID(first, 2));
             question.ID = first;
             question.Texts = "first, changed";
             question.DifficultLevel = 2;

@@ -74,5 +74,13 @@ namespace Tests
             subjects.Add_Subject(new MSubject { SubjectName = name, ChapterCount = 3, Explain = "about " + name });
             return IdOf(subjects.Get_SubjectInfo(), "SubjectID", "SubjectName", name);
         }
+
+        /// <summary>Makes a call 101 times, more than the connection pool and the server (100 each) keep open, so a call
+        /// that leaves its connection open fails.</summary>
+        public static void BeyondPool(Action call)
+        {
+            for (int i = 0; i <= 100; i++)
+                call();
+        }
     }
 }

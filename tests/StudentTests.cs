@@ -44,6 +44,7 @@ namespace Tests
             Student info = students.GetStudentInfo(s1);
             Assert.Equal(s1, info.StudentID);
             Assert.Equal(new[] { place.School, place.Major, place.Class }, new[] { info.School, info.Major, info.Class });
+            Data.BeyondPool(() => students.GetStudentInfo(s1));
 
             string ip = Data.Name("10.0.0.");
             BLL.Uptada up = new BLL.Uptada();

@@ -36,6 +36,7 @@ namespace Tests
             IList<MSubject> open = new BLL.Subject().GetSubjectInfo();
             Assert.Equal(new[] { 0, id2 }, open.Select(s => s.SubjectID));
             Assert.Equal(name2, open[1].SubjectName);
+            Data.BeyondPool(() => new BLL.Subject().GetSubjectInfo());
             Assert.True(admin.open_Exam_Subject(new ArrayList { id1 }));
             Assert.Equal(new[] { id1 }, Ids(admin.get_Open_SubjectInfo()));
 
@@ -44,6 +45,7 @@ namespace Tests
             List<int> listed = new BLL.Subject().admin_getSubjectInfo().Select(s => s.SubjectID).ToList();
             Assert.Contains(id1, listed);
             Assert.DoesNotContain(id2, listed);
+            Data.BeyondPool(() => new BLL.Subject().admin_getSubjectInfo());
             Assert.DoesNotContain(id2, Ids(admin.Get_SubjectInfo()));
         }
 
@@ -60,6 +62,7 @@ namespace Tests
             Assert.Contains(idA, mine);
             Assert.Contains(idB, mine);
             Assert.DoesNotContain(idC, mine);
+            Data.BeyondPool(() => new BLL.Subject().GetSubjectForTeacher(teacher));
             BLL.Teacher.CheckCp check = new BLL.Teacher.CheckCp();
             Assert.True(check.IsValueOpreate(b, teacher));
             Assert.False(check.IsValueOpreate(c, teacher));

@@ -47,6 +47,7 @@ namespace SQLDAL
                 student.Major = result.GetString(result.GetOrdinal("Major"));
                 student.Class = result.GetString(result.GetOrdinal("Class"));
             }
+            result.Close();
             return student;
         }
         #endregion

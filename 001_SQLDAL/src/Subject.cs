@@ -39,6 +39,7 @@ namespace SQLDAL
                 m.SubjectName = dr.GetString(dr.GetOrdinal("SubjectName"));
                 L.Add(m);
             }
+            dr.Close();
             return L;
         }
 
@@ -58,6 +59,7 @@ namespace SQLDAL
                 m.SubjectName = dr.GetString(dr.GetOrdinal("SubjectName"));
                 L.Add(m);
             }
+            dr.Close();
 
             //创建列表，作为判断依据
             for (int i = 0; i < L.Count; i++)
@@ -90,6 +92,7 @@ namespace SQLDAL
                 m.SubjectName = dr.GetString(dr.GetOrdinal("SubjectName"));
                 L.Add(m);
             }
+            dr.Close();
             return L;
         }
     }

@@ -314,6 +314,7 @@ namespace SQLDAL.Teacher
                 Ms.Keys = sR.GetString(sR.GetOrdinal("Keys"));
 
             }
+            sR.Close();
             return Ms;
         }
         /// <summary>
