@@ -29,7 +29,7 @@ namespace SQLDAL
             parameters[0].Value = StudentID.ToString();
             parameters[1].Value = SubjectID;
             #endregion
-            SqlDataReader result = SqlHelper.RunProcedure(ProcName, parameters);
+            using SqlDataReader result = SqlHelper.RunProcedure(ProcName, parameters);
             while (result.Read())
             {
                 Components.Model.Topic topic = new Components.Model.Topic();

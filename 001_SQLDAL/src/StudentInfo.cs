@@ -16,7 +16,7 @@ namespace SQLDAL
             // 必须为true
             Dispose(true);
             // 通知垃圾回收机制不再调用终结器（析构器）
-            GC.SuppressFinalize((object)true);
+            GC.SuppressFinalize(this);
         }
         protected virtual void Dispose(bool disposing)
         {

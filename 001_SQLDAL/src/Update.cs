@@ -159,7 +159,7 @@ namespace SQLDAL
             pm[1].Value = SubjectID;
             Components.Model.ScoreModel ScoreModel = new Components.Model.ScoreModel();
 
-            SqlDataReader SR = SqlHelper.RunProcedure("Student_Check_FinalScore", pm);
+            using SqlDataReader SR = SqlHelper.RunProcedure("Student_Check_FinalScore", pm);
             while (SR.Read())
             {
                 ScoreModel.ID = SR.GetInt32(SR.GetOrdinal("ID"));

@@ -4,7 +4,7 @@ using Npgsql;
 
 namespace System.Data.SqlClient
 {
-    public sealed class SqlDataReader
+    public sealed class SqlDataReader : IDisposable
     {
         private readonly NpgsqlDataReader inner;
 
@@ -36,6 +36,11 @@ namespace System.Data.SqlClient
         public void Close()
         {
             inner.Close();
+        }
+
+        public void Dispose()
+        {
+            inner.Dispose();
         }
     }
 }

@@ -20,7 +20,7 @@ namespace SQLDAL.Admin
         {
             IList<Components.Model.Mschool> ListMschool = new List<Components.Model.Mschool>();
             SqlParameter[] parameters = {};
-            SqlDataReader result = SqlHelper.RunProcedure("GET_School_Info", parameters);
+            using SqlDataReader result = SqlHelper.RunProcedure("GET_School_Info", parameters);
             Components.Model.Mschool ms0 = new Components.Model.Mschool();
             ms0.SchoolID = 0;
             ms0.SchoolName = "--请选择学院---";

@@ -21,7 +21,7 @@ namespace SQLDAL.Admin
             // The query must return StudentID, School, Major, Class, Name and Sex as non-null
             // strings, because GetString throws on DBNull or on any other column type.
             List<Components.Model.Student> L_S = new List<Components.Model.Student>();
-            SqlDataReader dr = SqlHelper.ExecuteReader(Sqlstr);
+            using SqlDataReader dr = SqlHelper.ExecuteReader(Sqlstr);
             while (dr.Read())//ExecuteReader  read 方法
             {
                 Components.Model.Student studentInfo = new Components.Model.Student();
