@@ -66,6 +66,9 @@ namespace Tests
             BLL.Teacher.CheckCp check = new BLL.Teacher.CheckCp();
             Assert.True(check.IsValueOpreate(b, teacher));
             Assert.False(check.IsValueOpreate(c, teacher));
+            string unknown = Data.Name("T");
+            Assert.False(check.IsValueOpreate(a, unknown));
+            Assert.Empty(new BLL.Subject().GetSubjectForTeacher(unknown));
         }
     }
 }

@@ -21,7 +21,7 @@ namespace SQLDAL.Teacher
 								 };
 			param[0].Value=TeacherID;
 			object obs=SqlHelper.GetSingle(sql,param);
-			return obs.ToString();
+			return Convert.ToString(obs);
 		}
 		
 		public static bool IsValueOpreate(string SubName,string TeacherID)
