@@ -2,6 +2,7 @@
 // This is the one place where SQL Server's behaviour is stood in for:
 // - text commands: [name] becomes name, and "select top N ..." becomes "select ... limit N";
 // - a stored procedure P with @A, @B runs as SELECT * FROM P(A => @A, B => @B);
+// - a string parameter longer than its declared size is cut to that size;
 // - ExecuteNonQuery on a procedure sets the ReturnValue parameter from the first column of the
 //   first row and returns -1, as SQL Server does with NOCOUNT.
 using System.Collections.Generic;
