@@ -43,11 +43,11 @@ namespace SQLDAL
         /// <summary>
         /// 抓试题题库ID,目前用于抓击选择题
         /// </summary>
-        /// <param name="SutdentID">学号</param>
+        /// <param name="StudentID">学号</param>
         /// <param name="SubjectID">课程编号</param>
         /// <param name="ProcName">存储过程名称</param>
         /// <returns>IList<Components.Model.Topic></Components.Model.Topic></returns>
-        public IList<Components.Model.Topic> GetTopicID(string SutdentID, int SubjectID, string ProcName)
+        public IList<Components.Model.Topic> GetTopicID(string StudentID, int SubjectID, string ProcName)
         {
             IList<Components.Model.Topic> ListTopic = new List<Components.Model.Topic>();
             #region SqlParameter数组集
@@ -55,7 +55,7 @@ namespace SQLDAL
                     new SqlParameter("@StudentID", SqlDbType.VarChar,20),
                     new SqlParameter("@SubjectID", SqlDbType.Int)
                                         };
-            parameters[0].Value = SutdentID;
+            parameters[0].Value = StudentID;
             parameters[1].Value = SubjectID;
             #endregion
             SqlDataReader result = SqlHelper.RunProcedure(ProcName, parameters);

@@ -27,12 +27,12 @@ namespace BLL
         /// 得到的IList<Topic>的结果集中 只有一个 实体Topic的ID属性值
         /// 2008-08-20为适应更多类型的操作添加了procName参数
         /// </summary>
-        /// <param name="SutdentID"></param>
+        /// <param name="StudentID"></param>
         /// <param name="SubjectID"></param>
         /// <returns></returns>
-        public IList<Topic> GetTopicID(string SutdentID, int SubjectID, string ProcName)
+        public IList<Topic> GetTopicID(string StudentID, int SubjectID, string ProcName)
         {
-            return dal.GetTopicID(SutdentID, SubjectID, ProcName);
+            return dal.GetTopicID(StudentID, SubjectID, ProcName);
         }
     }
 }
