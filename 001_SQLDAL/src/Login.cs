@@ -15,7 +15,7 @@ namespace SQLDAL
         public bool TeacherLogin(string Name, string pwd)
         {
 
-            int result = 0;
+            int rowsAffected = 0;
             //调用存储过程
             SqlParameter[] parameters ={ 
                                        new SqlParameter("@TeacherID",SqlDbType.VarChar,20),
@@ -25,7 +25,7 @@ namespace SQLDAL
             parameters[1].Value = pwd;
             // Login succeeds only when Teacher_Login returns exactly 1. Exceptions are not caught
             // here and reach the caller.
-            if (1 == SqlHelper.RunProcedure("Teacher_Login", parameters, out result))
+            if (1 == SqlHelper.RunProcedure("Teacher_Login", parameters, out rowsAffected))
                 return true;
             else
                 return false;
@@ -38,7 +38,7 @@ namespace SQLDAL
         public bool AdminLogin(string Name, string pwd)
         {
 
-            int result = 0;
+            int rowsAffected = 0;
             SqlParameter[] parameters ={ 
                                        new SqlParameter("@AdminID",SqlDbType.VarChar,20),
                                        new SqlParameter("@Pwd ",SqlDbType.VarChar,20)
@@ -47,7 +47,7 @@ namespace SQLDAL
             parameters[1].Value = pwd;
             // This uses the same rule as the teacher login, run against Admin_Login with @AdminID
             // in place of @TeacherID.
-            if (1 == SqlHelper.RunProcedure("Admin_Login", parameters, out result))
+            if (1 == SqlHelper.RunProcedure("Admin_Login", parameters, out rowsAffected))
                 return true;
             else
                 return false;

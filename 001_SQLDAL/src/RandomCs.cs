@@ -43,7 +43,7 @@ namespace SQLDAL
 		public void Insert_RandomTopic(string Sqlstr)
 		{
 
-			int result=0;
+			int rowsAffected=0;
 			SqlParameter []param={
 									 new SqlParameter("@StrSql",SqlDbType.VarChar,2000)
 								 };
@@ -52,7 +52,7 @@ namespace SQLDAL
 			param[0].Value=Sqlstr;
 			// The procedure's result is discarded, so this method reports neither success nor
 			// failure.
-			SqlHelper.RunProcedure("Insert_random_Topic",param,out result);
+			SqlHelper.RunProcedure("Insert_random_Topic",param,out rowsAffected);
 
 		}
 
@@ -65,7 +65,7 @@ namespace SQLDAL
 		
 		public void  DelErrorTopic(string StudentID,int SubjectID,string ProcName)
 		{
-			int result=0;
+			int rowsAffected=0;
 			SqlParameter []param={
 									new SqlParameter("@StudentID",SqlDbType.VarChar,20),
 									new SqlParameter("@SubjectID",SqlDbType.Int)
@@ -74,7 +74,7 @@ namespace SQLDAL
 			param[1].Value=SubjectID;
 			// This runs before a redraw to remove the earlier draw for this student and subject.
 			// Its result is ignored.
-			SqlHelper.RunProcedure(ProcName,param,out result);
+			SqlHelper.RunProcedure(ProcName,param,out rowsAffected);
 		}
 		
 		/// <summary>

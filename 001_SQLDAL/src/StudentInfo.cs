@@ -60,13 +60,13 @@ namespace SQLDAL
         /// <returns></returns>
         public bool GetStudentInfo(string StudentID, string StudentPW)
         {
-            int Op = 0;
+            int rowsAffected = 0;
             SqlParameter[] pm = new SqlParameter[] {
                 new SqlParameter("@StudentID",SqlDbType.VarChar,20),
                 new SqlParameter("@Pwd",SqlDbType.VarChar,20)};
             pm[0].Value = StudentID;
             pm[1].Value = StudentPW;
-            if (1 == SqlHelper.RunProcedure("Student_Login", pm, out Op))
+            if (1 == SqlHelper.RunProcedure("Student_Login", pm, out rowsAffected))
             {
                 return true;
             }
@@ -79,7 +79,7 @@ namespace SQLDAL
         /// <returns>成功返回true,失败返回false</returns>
         public bool Insert_Student(Components.Model.Student model)
         {
-            int Op = 0;
+            int rowsAffected = 0;
             SqlParameter[] pm = new SqlParameter[] { 
             new SqlParameter("@StudentID",SqlDbType.VarChar,20),
             new SqlParameter("@Pwd",SqlDbType.VarChar,20),
@@ -96,11 +96,9 @@ namespace SQLDAL
             pm[4].Value = model.SchoolID;
             pm[5].Value = model.MajorID;
             pm[6].Value = model.ClassID;
-            int dd;
             try
             {
-                dd = SqlHelper.RunProcedure("Insert_NewsStudent", pm, out Op);
-                if (dd == 1)
+                if (SqlHelper.RunProcedure("Insert_NewsStudent", pm, out rowsAffected) == 1)
                 {
                     return true;
                 }

@@ -19,7 +19,7 @@ namespace SQLDAL
         /// <returns></returns>
         public bool Up_Answer(Components.Model.MTopic tp, string ProcName)
         {
-            int Op = 0;
+            int rowsAffected = 0;
             SqlParameter[] pm = new SqlParameter[] { 
                 new SqlParameter("@StudentID",SqlDbType.VarChar,20),
                 new SqlParameter("@SubjectID",SqlDbType.Int),
@@ -31,7 +31,7 @@ namespace SQLDAL
             pm[3].Value = tp.UserAnswer;
             try
             {
-                if (SqlHelper.RunProcedure(ProcName, pm, out Op) > 0)
+                if (SqlHelper.RunProcedure(ProcName, pm, out rowsAffected) > 0)
                 {
                     return true;
                 }
@@ -79,7 +79,7 @@ namespace SQLDAL
         /// <returns></returns>
         public bool Up_Question(string StudentID, int SubjectID, string Q)
         {
-            int Op = 0;
+            int rowsAffected = 0;
             SqlParameter[] pm = new SqlParameter[] {
              new SqlParameter("@StudentID",SqlDbType.VarChar,20),
              new SqlParameter("@SubjectID",SqlDbType.Int),
@@ -91,7 +91,7 @@ namespace SQLDAL
 
             try
             {
-                if (SqlHelper.RunProcedure("Up_Up_Question", pm, out Op) > 0)
+                if (SqlHelper.RunProcedure("Up_Up_Question", pm, out rowsAffected) > 0)
                 {
                     return true;
                 }
@@ -112,7 +112,7 @@ namespace SQLDAL
         /// <returns></returns>
         public bool Up_All_Answer(string StudentID, int SubjectID)
         {
-            int Op = 0;
+            int rowsAffected = 0;
             SqlParameter[] pm = new SqlParameter[] { 
              new SqlParameter("@StudentID",SqlDbType.VarChar,20),
              new SqlParameter("@SubjectID",SqlDbType.Int)
@@ -121,7 +121,7 @@ namespace SQLDAL
             pm[1].Value = SubjectID;
             try
             {
-                if (SqlHelper.RunProcedure("Student_Sub_All", pm, out Op) > 0)
+                if (SqlHelper.RunProcedure("Student_Sub_All", pm, out rowsAffected) > 0)
                 {
                     return true;
                 }

@@ -18,7 +18,7 @@ namespace SQLDAL
         /// <returns></returns>
         public bool Is_HavedTopic(string StudentID,int SubjectID)
         {
-            int result = 0;
+            int rowsAffected = 0;
             SqlParameter[] parameters ={ 
                                        new SqlParameter("@StudentID",SqlDbType.VarChar,20),
                                        new SqlParameter("@SubjectID",SqlDbType.Int)
@@ -28,7 +28,7 @@ namespace SQLDAL
             parameters[1].Value = SubjectID;
             // This is true only when Is_HaveoutTopic returns exactly 1. Every other value means
             // false.
-            if(1 == SqlHelper.RunProcedure("Is_HaveoutTopic",parameters,out result))
+            if(1 == SqlHelper.RunProcedure("Is_HaveoutTopic",parameters,out rowsAffected))
                 return true;
             else
                 return false;
@@ -42,14 +42,14 @@ namespace SQLDAL
         /// <returns></returns>
         public bool IsValueExam()
         { 
-            int result=0;
+            int rowsAffected=0;
             SqlParameter[] parameters ={ 
                                        new SqlParameter("@SubjectID",SqlDbType.Int)
                                        };           
             // The procedure always receives SubjectID 1, so the result never depends on a subject
             // chosen by the caller.
             parameters[0].Value = 1;
-            if(1 == SqlHelper.RunProcedure("IsValueExam",parameters,out result))
+            if(1 == SqlHelper.RunProcedure("IsValueExam",parameters,out rowsAffected))
                 return true;
             else
                 return false;          
@@ -65,7 +65,7 @@ namespace SQLDAL
         /// <returns></returns>
         public bool IsValueReLogin(string StudentID,string IP)
         {
-            int result=0;
+            int rowsAffected=0;
             SqlParameter[] parameters ={ 
                                        new SqlParameter("@StudentID",SqlDbType.VarChar,20),
                                        new SqlParameter("@IP",SqlDbType.VarChar,30)};
@@ -73,7 +73,7 @@ namespace SQLDAL
             parameters[1].Value = IP;
             // One procedure covers both cases in the region name, a held subject and a repeat
             // login from the same IP. It is true only on a return of exactly 1.
-            if(1 == SqlHelper.RunProcedure("IsValueReLogin",parameters,out result))
+            if(1 == SqlHelper.RunProcedure("IsValueReLogin",parameters,out rowsAffected))
                 return true;
             else
                 return false;   

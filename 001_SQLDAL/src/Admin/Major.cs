@@ -27,14 +27,14 @@ namespace SQLDAL.Admin
         /// <returns></returns>
         public bool Add_Major(Components.Model.Mmajor mt)
         {
-            int Op = 0;
+            int rowsAffected = 0;
             SqlParameter[] pm = new SqlParameter[]{
             new SqlParameter("@MajorName",SqlDbType.VarChar,50),
             new SqlParameter("@SchoolID",SqlDbType.Int)
             };
             pm[0].Value=mt.Name;
             pm[1].Value=mt.SchoolID;
-            if (1 == SqlHelper.RunProcedure("Admin_Add_Major", pm, out Op))
+            if (1 == SqlHelper.RunProcedure("Admin_Add_Major", pm, out rowsAffected))
                 return true;
             return false;
         }

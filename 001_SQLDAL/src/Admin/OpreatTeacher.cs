@@ -10,7 +10,7 @@ namespace SQLDAL.Admin
 
         public bool Add_Teacher(string TeacherID, string Pwd, string Name,string SubjectName)
         {
-            int Op = 0;
+            int rowsAffected = 0;
             SqlParameter[] pm = new SqlParameter[] { 
            new SqlParameter("@TeacherID",SqlDbType.VarChar,20),
            new SqlParameter("@Pwd",SqlDbType.VarChar,20),
@@ -24,7 +24,7 @@ namespace SQLDAL.Admin
 
             try
             {
-                if (SqlHelper.RunProcedure("Admin_Add_Teacher", pm, out Op) > 0)
+                if (SqlHelper.RunProcedure("Admin_Add_Teacher", pm, out rowsAffected) > 0)
                 {
                     return true;
                 }
@@ -41,14 +41,14 @@ namespace SQLDAL.Admin
 
         public bool Del_Teacher(string TeacherID)
         {
-            int Op = 0;
+            int rowsAffected = 0;
             SqlParameter[] pm = new SqlParameter[] { 
             new SqlParameter("@TeacherID",SqlDbType.VarChar,20)
             };
             pm[0].Value = TeacherID;
             try
             {
-                if (SqlHelper.RunProcedure("Admin_Del_Teacher", pm, out Op) > 0)
+                if (SqlHelper.RunProcedure("Admin_Del_Teacher", pm, out rowsAffected) > 0)
                 {
                     return true;
                 }

@@ -13,7 +13,7 @@ namespace SQLDAL.Admin
 		#region 增加科目信息
 		public bool Add_Subject(MSubject mt)
 		{
-			int retCode=0;
+			int rowsAffected=0;
 						
 			SqlParameter[] param={
 									 new SqlParameter("@SubjectName",SqlDbType.VarChar,50), 
@@ -25,7 +25,7 @@ namespace SQLDAL.Admin
 			param[1].Value=mt.ChapterCount;
 			param[2].Value=mt.Explain;
 			// True only when the call returns exactly 1.
-			if(1==SqlHelper.RunProcedure("Admin_Add_Subject", param,out retCode))
+			if(1==SqlHelper.RunProcedure("Admin_Add_Subject", param,out rowsAffected))
 				return true;
 			else
 				return false;

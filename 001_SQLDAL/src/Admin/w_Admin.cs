@@ -46,7 +46,7 @@ namespace SQLDAL.Admin
         /// <returns></returns>
         public bool Reset_pwd(string StudentID, string Pwd)
         {
-            int result = 0;
+            int rowsAffected = 0;
             SqlParameter[] parameters = {
 					new SqlParameter("@StudentID", SqlDbType.VarChar,20),
                     new SqlParameter("@Pwd",SqlDbType.VarChar,20)};
@@ -57,7 +57,7 @@ namespace SQLDAL.Admin
 
                 // This succeeds only on a return of exactly 1. Any exception is swallowed and also
                 // gives false, so callers cannot tell a database error from a non-1 count.
-                if (1 == SqlHelper.RunProcedure("Admin_Reset_Stu_pwd", parameters, out  result))
+                if (1 == SqlHelper.RunProcedure("Admin_Reset_Stu_pwd", parameters, out  rowsAffected))
                 {
                     return true;
                 }
@@ -77,7 +77,7 @@ namespace SQLDAL.Admin
         /// <returns></returns>
         public bool Reset_All_Pwd(string pwd)
         {
-            int result = 0;
+            int rowsAffected = 0;
             SqlParameter[] parameters = {
                                             new SqlParameter("@Pwd",SqlDbType.VarChar,20)};
             parameters[0].Value = pwd;
@@ -85,7 +85,7 @@ namespace SQLDAL.Admin
             {
                 // The bulk reset accepts any positive return, unlike the single reset, which needs
                 // exactly 1. A return of 0 or less gives false.
-                if (0 < SqlHelper.RunProcedure("Admin_Reset_Stu_All_pwd", parameters, out  result))
+                if (0 < SqlHelper.RunProcedure("Admin_Reset_Stu_All_pwd", parameters, out  rowsAffected))
                 {
                     return true;
                 }
@@ -159,7 +159,7 @@ namespace SQLDAL.Admin
         /// <returns></returns>
         public bool Add_Class(Mclass mc)
         {
-            int result = 0;
+            int rowsAffected = 0;
             SqlParameter[] para = 
                                   {
 									  new SqlParameter("@ClassName",SqlDbType.VarChar,50),
@@ -169,7 +169,7 @@ namespace SQLDAL.Admin
             para[1].Value = mc.MajorID;
             // Unlike the password resets, this call has no try block, so exceptions reach the
             // caller.
-            if (1 == SqlHelper.RunProcedure("Admin_Add_Class", para, out result))
+            if (1 == SqlHelper.RunProcedure("Admin_Add_Class", para, out rowsAffected))
                 return true;
             else
                 return false;

@@ -56,7 +56,7 @@ namespace SQLDAL.Teacher
         /// <returns></returns>
         public bool Delete_Topic_More(System.Collections.ArrayList Ar,int CheckId)
         {
-            int Op=0;
+            int rowsAffected=0;
             string type = "";
             switch (CheckId)
             {
@@ -81,14 +81,14 @@ namespace SQLDAL.Teacher
                 try
                 {
                     string strsql = "delete from "+type.Trim()+" where ID=" + Convert.ToInt32(Ar[i]) + "";
-                    Op += SqlHelper.ExecuteSql(strsql);
+                    rowsAffected += SqlHelper.ExecuteSql(strsql);
                 }
                 catch
                 {
-                    Op--;
+                    rowsAffected--;
                 }
             }
-           if (Op==Ar.Count)
+           if (rowsAffected==Ar.Count)
                return true;
 
             return false;
@@ -134,7 +134,7 @@ namespace SQLDAL.Teacher
         /// <returns></returns>
         public bool reset_Pwd(string TeacherID, string Pwd)
         {
-            int Op = 0;
+            int rowsAffected = 0;
             SqlParameter[] pm = new SqlParameter[] {
             new SqlParameter("@TeacherID",SqlDbType.VarChar,20),
             new SqlParameter("@Pwd",SqlDbType.VarChar,20)
@@ -143,7 +143,7 @@ namespace SQLDAL.Teacher
             pm[1].Value = Pwd;
             try
             {
-                if (1 == SqlHelper.RunProcedure("Teacher_Reset_Pwd", pm, out Op))
+                if (1 == SqlHelper.RunProcedure("Teacher_Reset_Pwd", pm, out rowsAffected))
                 {
                     return true;
                 }
@@ -194,7 +194,7 @@ namespace SQLDAL.Teacher
         /// <returns></returns>
         public bool set_Score_ForTopic(int ID, int GetScore,int Type)
         {
-            int Op = 0;
+            int rowsAffected = 0;
             SqlParameter[] pm = new SqlParameter[] { 
           new SqlParameter("@ID",SqlDbType.Int),
           new SqlParameter("@GetScore",SqlDbType.Int),
@@ -203,7 +203,7 @@ namespace SQLDAL.Teacher
             pm[0].Value = ID;
             pm[1].Value = GetScore;
             pm[2].Value = Type;
-            if (1 == SqlHelper.RunProcedure("Teacher_Set_ScoreForTopic", pm, out Op))
+            if (1 == SqlHelper.RunProcedure("Teacher_Set_ScoreForTopic", pm, out rowsAffected))
                 return true;
 
             return false;
@@ -253,12 +253,12 @@ namespace SQLDAL.Teacher
         /// <returns></returns>
         public bool return_SetScore_More(System.Collections.ArrayList Ar,int Type)
         {
-            int Uc = 0, Op = 0;
+            int Uc = 0, rowsAffected = 0;
             for (int i = 0; i < Ar.Count; i++)
             {
                 try
                 {
-                    Op = 0;
+                    rowsAffected = 0;
 
                     SqlParameter[] pm = new SqlParameter[] { 
                  new SqlParameter("@ID",SqlDbType.VarChar),
@@ -266,7 +266,7 @@ namespace SQLDAL.Teacher
                      };
                     pm[0].Value = (int)Ar[i];
                     pm[1].Value = Type;
-                    Uc += SqlHelper.RunProcedure("Teacher_return_SetScore", pm, out Op);
+                    Uc += SqlHelper.RunProcedure("Teacher_return_SetScore", pm, out rowsAffected);
                 }
                 catch
                 {
@@ -325,7 +325,7 @@ namespace SQLDAL.Teacher
         /// <returns></returns>
         public bool Updata_Topic(Components.Model.Mselect Ms, int TypeID)
         {
-            int Op = 0;
+            int rowsAffected = 0;
             SqlParameter[] pm = new SqlParameter[] { 
              new SqlParameter("@ID",SqlDbType.Int),
              new SqlParameter("@Texts",SqlDbType.VarChar,2000),
@@ -338,7 +338,7 @@ namespace SQLDAL.Teacher
             pm[2].Value = Ms.Keys;
             pm[3].Value = Ms.DifficultLevel;
             pm[4].Value = TypeID;
-            if (1 == SqlHelper.RunProcedure("Teacher_Update_Topic", pm, out Op))
+            if (1 == SqlHelper.RunProcedure("Teacher_Update_Topic", pm, out rowsAffected))
                 return true;
 
             return false;

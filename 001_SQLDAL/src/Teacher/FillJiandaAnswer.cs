@@ -17,7 +17,7 @@ namespace SQLDAL.Teacher
         /// <returns></returns>
         public bool Add_One_Topic(Components.Model.Mselect sel, string TeacherID,int TypeId)
         {
-            int Op = 0;
+            int rowsAffected = 0;
             SqlParameter[] pm = new SqlParameter[]{
             new SqlParameter("@Texts",SqlDbType.VarChar,2000),
             new SqlParameter("@Keys",SqlDbType.VarChar,400),
@@ -38,7 +38,7 @@ namespace SQLDAL.Teacher
                 case 3: ProName = "Teacher_Add_Jianda"; break;
                 case 4: ProName = "Teacher_Add_Answer"; break;
             }
-            if (1 == SqlHelper.RunProcedure(ProName, pm, out Op))
+            if (1 == SqlHelper.RunProcedure(ProName, pm, out rowsAffected))
                 return true;
             return false;
         }
@@ -49,12 +49,12 @@ namespace SQLDAL.Teacher
         /// <returns></returns>
         public bool Del_One_Topic(int ID,string ProcName)
         {
-            int Op = 0;
+            int rowsAffected = 0;
             SqlParameter[] pm = new SqlParameter[] {
             new SqlParameter("@ID",SqlDbType.Int,8)
             };
             pm[0].Value = ID;
-            if (1 == SqlHelper.RunProcedure(ProcName, pm, out Op))
+            if (1 == SqlHelper.RunProcedure(ProcName, pm, out rowsAffected))
                 return true;
 
 
@@ -90,7 +90,7 @@ namespace SQLDAL.Teacher
         /// <returns></returns>
         public bool Update_Topic(Components.Model.Mselect sel,string ProcName)
         {
-            int Op = 0;
+            int rowsAffected = 0;
             SqlParameter[] pm = new SqlParameter[] { 
             new SqlParameter("@ID",SqlDbType.Int,8),
             new SqlParameter("@Texts",SqlDbType.VarChar,2000),
@@ -101,7 +101,7 @@ namespace SQLDAL.Teacher
             pm[1].Value = sel.Texts;
             pm[2].Value=sel.Keys;
             pm[3].Value=sel.DifficultLevel;
-            if (1 == SqlHelper.RunProcedure(ProcName, pm, out Op))
+            if (1 == SqlHelper.RunProcedure(ProcName, pm, out rowsAffected))
                 return true;
 
 

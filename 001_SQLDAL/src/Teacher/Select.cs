@@ -19,7 +19,7 @@ namespace SQLDAL.Teacher
         /// </summary>
         public bool Add_One_Select(Mselect sel,string TeacherID)
         {
-            int ReturnValue = 0;
+            int rowsAffected = 0;
             SqlParameter[] param = new SqlParameter[]{
                 new SqlParameter("@Texts",SqlDbType.VarChar,2000),
                 new SqlParameter("@Keys",SqlDbType.VarChar,20),
@@ -34,9 +34,9 @@ namespace SQLDAL.Teacher
             param[3].Value = sel.DifficultLevel;
             param[4].Value = sel.SelectType;
             param[5].Value = TeacherID;
-            // Success means RunProcedure returns exactly 1. ReturnValue is filled in but not
+            // Success means RunProcedure returns exactly 1. rowsAffected is filled in but not
             // consulted.
-            if (1 == SqlHelper.RunProcedure("Teacher_Add_Select", param, out ReturnValue))
+            if (1 == SqlHelper.RunProcedure("Teacher_Add_Select", param, out rowsAffected))
                 return true;
             else
                 return false;
@@ -46,12 +46,12 @@ namespace SQLDAL.Teacher
         /// </summary>
         public bool Del_One_Select(int ID)
         {
-            int ReturnValue = 0;
+            int rowsAffected = 0;
             SqlParameter[] param = new SqlParameter[]{
               new SqlParameter("@ID",SqlDbType.Int,8)
             };
             param[0].Value = ID;
-            if (1 == SqlHelper.RunProcedure("Teacher_Del_Select", param, out ReturnValue))
+            if (1 == SqlHelper.RunProcedure("Teacher_Del_Select", param, out rowsAffected))
                 return true;
             else
                 return false;
@@ -63,7 +63,7 @@ namespace SQLDAL.Teacher
         {
             // SubjectID and TeacherID are not passed, so an update keeps the stored values of
             // both.
-            int ReturnValue = 0;
+            int rowsAffected = 0;
             SqlParameter[] param = new SqlParameter[]{
                 new SqlParameter("@ID",SqlDbType.Int,8),
                 new SqlParameter("@Texts",SqlDbType.VarChar,2000),
@@ -76,7 +76,7 @@ namespace SQLDAL.Teacher
             param[2].Value = sel.Keys;
             param[3].Value = sel.DifficultLevel;
             param[4].Value = sel.SelectType;
-            if (1 == SqlHelper.RunProcedure("Teacher_Update_Select", param, out ReturnValue))
+            if (1 == SqlHelper.RunProcedure("Teacher_Update_Select", param, out rowsAffected))
                 return true;
             else
                 return false;

@@ -9,13 +9,13 @@ namespace SQLDAL.Teacher
         { }
         public bool Teacher_Deal_Lest(int SubjectID)
         {
-            int Op = 0;
+            int rowsAffected = 0;
             SqlParameter[] pm = new SqlParameter[] { 
             new SqlParameter("@SubjectID",SqlDbType.Int)
             };
             pm[0].Value = SubjectID;
 
-            if (SqlHelper.RunProcedure("Teacher_Deal_Lest", pm, out Op) > 0)
+            if (SqlHelper.RunProcedure("Teacher_Deal_Lest", pm, out rowsAffected) > 0)
                 return true;
 
             return false;
