@@ -31,8 +31,7 @@ namespace SQLDAL
             param[0].Value=SubjectID; 
 			// The caller owns the returned reader and must close it. ProcName must accept a single
 			// int @SubjectID.
-			SqlDataReader sdr =SqlHelper.RunProcedure(ProcName,param); 
-			return sdr;
+			return SqlHelper.RunProcedure(ProcName,param);
 		}
 
 		/// <summary>

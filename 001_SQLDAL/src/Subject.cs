@@ -22,8 +22,7 @@ namespace SQLDAL
         {
             List<MSubject> L = new List<MSubject>();
             // Only subjects with Status 2 are read here.
-            SqlDataReader dr = SqlHelper.ExecuteReader("select*from Subject where Status=" + 
-                2+"");
+            SqlDataReader dr = SqlHelper.ExecuteReader("select*from Subject where Status=" + 2 + "");
             //创建列表，作为下拉框的内容
             MSubject ms = new MSubject();
             // A prompt entry with SubjectID 0 always comes first, so the list is never empty and

@@ -105,8 +105,7 @@ namespace SQLDAL
         {
             // This returns at most 10 Question rows with Stacts = 1, highest ID first. When
             // nothing matches, the table is empty.
-            DataSet ds = SqlHelper.Query("select top 10 *from Question where Stacts=" + 1 + " order by ID desc");
-            return ds;
+            return SqlHelper.Query("select top 10 *from Question where Stacts=" + 1 + " order by ID desc");
 
         }
         #endregion

@@ -43,7 +43,7 @@ namespace SQLDAL.Admin
         {
             // Single quotes are doubled so the ID can sit inside the SQL string literal. A null
             // StudentID throws before any SQL runs.
-            string Sqlstr = "Update Student set Status=" + 0 + " where StudentID='" + StudentID.ToString().Replace("'", "''") + "'";
+            string Sqlstr = "Update Student set Status=" + 0 + " where StudentID='" + StudentID.Replace("'", "''") + "'";
             if (1 == SqlHelper.ExecuteSql(Sqlstr))
                 return true;
             else
@@ -55,7 +55,7 @@ namespace SQLDAL.Admin
         /// </summary>
         public bool Delete_Teacher(string TeacherID)
         {
-            string Sqlstr = "Update Teacher set Status=" + 0 + " where TeacherID='" + TeacherID.ToString().Replace("'", "''") + "'";
+            string Sqlstr = "Update Teacher set Status=" + 0 + " where TeacherID='" + TeacherID.Replace("'", "''") + "'";
             if (1 == SqlHelper.ExecuteSql(Sqlstr))
                 return true;
             else

@@ -41,7 +41,7 @@ namespace SQLDAL.Admin
 		public DataSet Get_SubjectInfo()
 		{	
 			// Status>0 returns both unopened (1) and opened (2) subjects.
-			string sqlStr="SELECT"+"*"+"from Subject where Status>"+0+"";
+			string sqlStr="SELECT*from Subject where Status>"+0+"";
 			return SqlHelper.Query(sqlStr);
 		}
 		#endregion
@@ -52,7 +52,7 @@ namespace SQLDAL.Admin
             // Every subject goes back to 1 first, outside the later transaction, so subjects
             // missing from ar end up not opened.
             string sql="Update Subject set Status="+1+"";          //首先把科目状态重新变更，开始的状态码为1科目未处理
-				int value=SqlHelper.ExecuteSql(sql);
+				SqlHelper.ExecuteSql(sql);
 				ArrayList sfs=new ArrayList();
 				for(int i=0;i<ar.Count;i++)
 				{
@@ -61,8 +61,7 @@ namespace SQLDAL.Admin
 					// SQL text.
 					if(ar[i]==null || !int.TryParse(ar[i].ToString(), out subjectID))
 						continue;
-					string sql1="";
-					sql1="Update Subject set Status="+2+" where SubjectID="+subjectID+" ";   //开始的状态码为1科目未处理,状态名为2科目已经开考
+					string sql1="Update Subject set Status="+2+" where SubjectID="+subjectID+" ";   //开始的状态码为1科目未处理,状态名为2科目已经开考
 					sfs.Add(sql1);
 				}
 				SqlHelper.ExecuteSqlTran(sfs);
@@ -73,7 +72,7 @@ namespace SQLDAL.Admin
 		#region 取所有处于开考状态的科目
 		public DataSet get_Open_SubjectInfo()
 		{	
-			string sqlStr="SELECT"+"*"+"from Subject where Status="+2+"";
+			string sqlStr="SELECT*from Subject where Status="+2+"";
 			return SqlHelper.Query(sqlStr);
 		}
 		#endregion
