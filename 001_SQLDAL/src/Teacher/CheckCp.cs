@@ -13,7 +13,7 @@ namespace SQLDAL.Teacher
 		{
 		}
 		
-		private static string Get_OpearteSubject(string TeacherID)
+		private static string Get_OperateSubject(string TeacherID)
 		{
 			string sql="SELECT SubjectName from Teacher where TeacherID=@TeacherID";
 			SqlParameter []param={
@@ -28,7 +28,7 @@ namespace SQLDAL.Teacher
 		{
 			// Each entry from splitstr is trimmed before comparing, but SubName is not. The match
 			// is ordinal and case-sensitive, and no matching entry gives false.
-			string Allsubject=Get_OpearteSubject(TeacherID);
+			string Allsubject=Get_OperateSubject(TeacherID);
 			string[] strarr=OpreateString.splitstr(Allsubject,",");
 			for(int i=0;i<strarr.Length;i++)
 			{
