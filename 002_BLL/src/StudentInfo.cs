@@ -13,7 +13,7 @@ namespace BLL
         /// <summary>
         /// 传入学号，返回登陆者信息
         /// </summary>
-        /// <param name="StudentID">学生姓名</param>
+        /// <param name="StudentID">学号</param>
         /// <returns>学生信息</returns>
         public Student GetStudentInfo(string StudentID)
         {
@@ -22,7 +22,7 @@ namespace BLL
         /// <summary>
         /// 检查登陆
         /// </summary>
-        /// <param name="StudentID">学生姓名</param>
+        /// <param name="StudentID">学号</param>
         /// <param name="StudentPW">密码</param>
         /// <returns>真 假类型</returns>
         public bool GetStudentInfo(string StudentID, string StudentPW)
